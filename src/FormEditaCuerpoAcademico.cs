@@ -212,6 +212,8 @@ namespace CuerposAcademicos
 		{
 			// The picker also sits under the text box with its button showing. Zero padding keeps
 			// the text at 10 characters, the box's MaxLength.
+			// Mono's DateTimePicker never raises CloseUp, so picking a day reaches here through
+			// ValueChanged.
 			textBoxFecha.Text = dateTimePickerFecha.Value.Date.Day.ToString().PadLeft(2, '0') + "/" + 
 								dateTimePickerFecha.Value.Date.Month.ToString().PadLeft(2, '0') + "/" + 
 								dateTimePickerFecha.Value.Date.Year.ToString().PadLeft(4, '0');
@@ -606,6 +608,7 @@ namespace CuerposAcademicos
 			this.dateTimePickerFecha.Size = new System.Drawing.Size(200, 20);
 			this.dateTimePickerFecha.TabIndex = 25;
 			this.dateTimePickerFecha.CloseUp += new System.EventHandler(this.dateTimePickerFecha_CloseUp);
+			this.dateTimePickerFecha.ValueChanged += new System.EventHandler(this.dateTimePickerFecha_CloseUp);
 			// 
 			// comboBoxEstado
 			// 
