@@ -42,7 +42,7 @@ namespace CuerposAcademicos.Tests
 		{
 			FormEditaCuerpoAcademico form = Abre("nuevo", "", "", "");
 			Captura(form, " N1 ", "Grupo nuevo", "05/03/2020");
-			Assert.Null(Responde("buttonAceptar", Control<Button>(form, "buttonGuardar").PerformClick));
+			Assert.Null(Guarda(form));
 			Assert.True(form.IsDisposed);
 			Assert.Equal("N1", form.CLAVE_CUERPO_ACADEMICO_ACTUAL);
 			Assert.Equal("N1|Grupo nuevo|2020-03-05 00:00:00|1", Fila("N1"));
@@ -63,7 +63,7 @@ namespace CuerposAcademicos.Tests
 			for (int i = 0; i < casos.GetLength(0); i++)
 			{
 				Captura(form, casos[i, 0], casos[i, 1], casos[i, 2]);
-				Assert.Equal("ERROR: " + casos[i, 3], Responde("buttonAceptar", Control<Button>(form, "buttonGuardar").PerformClick));
+				Assert.Equal("ERROR: " + casos[i, 3], Guarda(form));
 				Assert.False(form.IsDisposed);
 			}
 			Assert.Null(Fila("V1"));
@@ -103,7 +103,7 @@ namespace CuerposAcademicos.Tests
 			CreaGrupo("E2");
 			FormEditaCuerpoAcademico form = Abre("editar", "E2", "", "2");
 			Captura(form, "E2", "Grupo cambiado", "25/12/2021");
-			Assert.Null(Responde("buttonAceptar", Control<Button>(form, "buttonGuardar").PerformClick));
+			Assert.Null(Guarda(form));
 			Assert.True(form.IsDisposed);
 			Assert.Equal("E2", form.CLAVE_CUERPO_ACADEMICO_ACTUAL);
 			Assert.Equal("E2|Grupo cambiado|2021-12-25 00:00:00|2", Fila("E2"));
@@ -116,7 +116,7 @@ namespace CuerposAcademicos.Tests
 			Control<ComboBox>(form, "comboBoxEstado").SelectedIndex = 2;
 			Assert.Equal("Consolidado", Control<TextBox>(form, "textBoxEstado").Text);
 			Captura(form, "N3", "Grupo nuevo", "05/03/2020");
-			Control<Button>(form, "buttonGuardar").PerformClick();
+			Assert.Null(Guarda(form));
 			Assert.Equal("N3|Grupo nuevo|2020-03-05 00:00:00|3", Fila("N3"));
 		}
 
@@ -203,6 +203,14 @@ namespace CuerposAcademicos.Tests
 			Control<TextBox>(form, "textBoxClave").Text = clave;
 			Control<TextBox>(form, "textBoxDescripcion").Text = descripcion;
 			Control<TextBox>(form, "textBoxFecha").Text = fecha;
+		}
+
+		/// <summary>
+		/// Presses Guardar, and Aceptar on the message that it shows, if any.
+		/// </summary>
+		private static string Guarda(Form form)
+		{
+			return Responde("buttonAceptar", Control<Button>(form, "buttonGuardar").PerformClick);
 		}
 
 		/// <summary>
