@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using MyMessageBox;
@@ -256,7 +257,7 @@ namespace CuerposAcademicos
 					DataTable dt_cuerpo_academico = new DataTable();
 					string txt_insert = " INSERT INTO CuerposAcademicos " +
 										" (Clave_cuerpo_academico, Descripcion_cuerpo_academico, Fecha_registro_promep, Clave_Estado_CA) " +
-										" VALUES(@clave, @descripcion, " + formateaFechaParaBD(DateTime.Parse(FECHA_REGISTRO_PROMEP)) + ", @estado) ";
+										" VALUES(@clave, @descripcion, " + formateaFechaParaBD(DateTime.Parse(FECHA_REGISTRO_PROMEP, CultureInfo.InvariantCulture)) + ", @estado) ";
 					consultaDatos(ref dt_cuerpo_academico, txt_insert,
 								  new SqlParameter("@clave", CLAVE_CUERPO_ACADEMICO),
 								  new SqlParameter("@descripcion", DESCRIPCION_CUERPO_ACADEMICO),
@@ -270,7 +271,7 @@ namespace CuerposAcademicos
 										"     CuerposAcademicos " +
 										" SET " +
 										"     Descripcion_cuerpo_academico = @descripcion, " +
-										"     Fecha_registro_promep = " + formateaFechaParaBD(DateTime.Parse(FECHA_REGISTRO_PROMEP)) + ", " +
+										"     Fecha_registro_promep = " + formateaFechaParaBD(DateTime.Parse(FECHA_REGISTRO_PROMEP, CultureInfo.InvariantCulture)) + ", " +
 										"     Clave_Estado_CA = @estado " +
 										" WHERE " +
 										"     (Clave_cuerpo_academico = @clave) ";
@@ -351,6 +352,8 @@ namespace CuerposAcademicos
 						try
 						{
 							DateTime dt = new DateTime(Convert.ToInt32(fecha[2]), Convert.ToInt32(fecha[1]), Convert.ToInt32(fecha[0]));
+							// The save reads this date back, whatever the culture and the parts ignored here.
+							FECHA_REGISTRO_PROMEP = dt.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 						}
 						catch
 						{

@@ -16,7 +16,7 @@ namespace CuerposAcademicos
 		[STAThread]
 		static void Main(string[] args)
 		{
-			// buttonGuardar_Click reads the dd/mm/aaaa date with DateTime.Parse.
+			// Spanish month and day names in the date picker's calendar.
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("es-MX");
 			string cadena_conexion = ConfigurationManager.ConnectionStrings["CuerposAcademicos"].ConnectionString;
 			FormEditaCuerpoAcademico form;

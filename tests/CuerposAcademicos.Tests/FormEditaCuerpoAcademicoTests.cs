@@ -46,6 +46,12 @@ namespace CuerposAcademicos.Tests
 			Assert.True(form.IsDisposed);
 			Assert.Equal("N1", form.CLAVE_CUERPO_ACADEMICO_ACTUAL);
 			Assert.Equal("N1|Grupo nuevo|2020-03-05 00:00:00|1", Fila("N1"));
+			// A month-first culture and a part after the year, which the check ignores.
+			form = Abre("nuevo", "", "", "");
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			Captura(form, "N2", "Grupo nuevo", "5/3/2020/");
+			Assert.Null(Guarda(form));
+			Assert.Equal("N2|Grupo nuevo|2020-03-05 00:00:00|1", Fila("N2"));
 		}
 
 		[Fact]
