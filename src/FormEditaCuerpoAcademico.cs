@@ -116,7 +116,9 @@ namespace CuerposAcademicos
 				textBoxDescripcion.Text = DESCRIPCION_CUERPO_ACADEMICO;
 				textBoxFecha.Text = FECHA_REGISTRO_PROMEP;
 			}
-			if (buttonEliminar.Visible) buttonEliminar.Enabled = true;
+			// Visible reads false during Load, before the form is shown, so the modes that show
+			// Eliminar are named instead.
+			if (MODALIDAD == "editar" && RPE_PROFESOR == "") buttonEliminar.Enabled = true;
 			buttonGuardar.Enabled = true;
 			// Focus set during Load does not stick because the form is not visible yet, so the 10
 			// ms timer sets it after the form appears.
