@@ -269,7 +269,7 @@ namespace CuerposAcademicos
 				{
 					DataTable dt_cuerpo_academico = new DataTable();
 					// The key is not updated; in "editar" mode its box stays read-only.
-					string txt_insert = " UPDATE " +
+					string txt_update = " UPDATE " +
 										"     CuerposAcademicos " +
 										" SET " +
 										"     Descripcion_cuerpo_academico = @descripcion, " +
@@ -277,7 +277,7 @@ namespace CuerposAcademicos
 										"     Clave_Estado_CA = @estado " +
 										" WHERE " +
 										"     (Clave_cuerpo_academico = @clave) ";
-					consultaDatos(ref dt_cuerpo_academico, txt_insert,
+					consultaDatos(ref dt_cuerpo_academico, txt_update,
 								  new SqlParameter("@descripcion", DESCRIPCION_CUERPO_ACADEMICO),
 								  new SqlParameter("@estado", CLAVE_ESTADO_CA),
 								  new SqlParameter("@clave", CLAVE_CUERPO_ACADEMICO));
@@ -416,8 +416,8 @@ namespace CuerposAcademicos
 								  new SqlParameter("@clave", CLAVE_CUERPO_ACADEMICO));
 				}
 				
-				DataTable t = new DataTable();
-				consultaDatos(ref t, "DELETE FROM CuerposAcademicos WHERE(Clave_cuerpo_academico = @clave)",
+				DataTable dt_cuerpo_academico = new DataTable();
+				consultaDatos(ref dt_cuerpo_academico, "DELETE FROM CuerposAcademicos WHERE(Clave_cuerpo_academico = @clave)",
 							  new SqlParameter("@clave", CLAVE_CUERPO_ACADEMICO));
 				// "[E]" marks the group as deleted for the opener.
 				CLAVE_CUERPO_ACADEMICO_ACTUAL = "[E]";
