@@ -225,13 +225,12 @@ namespace CuerposAcademicos
 
 		private void textBoxFecha_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Setting Handled to true drops the key, so teclasPermitidas returns true for keys to
-			// reject.
-			e.Handled = teclasPermitidas(Convert.ToChar(e.KeyChar));
+			// Setting Handled to true drops the key.
+			e.Handled = teclaNoPermitida(e.KeyChar);
 		}
 
 
-		private bool teclasPermitidas(char tecla)
+		private bool teclaNoPermitida(char tecla)
 		{
 			if ((tecla >= '0' && tecla <= '9') || tecla == '/' || tecla == 8) // 8 = Backspace
 				return false;
